@@ -1,0 +1,6 @@
+<%@ Control Language="C#" %>
+<table>
+    <tr>
+        <td>Online Job Portal</td>
+    </tr>
+</table>
