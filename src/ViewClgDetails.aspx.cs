@@ -21,7 +21,7 @@ public partial class ViewClgDetails : System.Web.UI.Page
         {
             if (!IsPostBack)
             {
-                showClgDetailsShow();
+                showClgDetails();
             }
         }
         else
@@ -30,7 +30,7 @@ public partial class ViewClgDetails : System.Web.UI.Page
         }
     }
 
-    private void showClgDetailsShow()
+    private void showClgDetails()
     {
         //---------------function to view colleges waiting for activation----------------------------
         string strCon = WRLJOB.GlobalConnection.common();
@@ -70,7 +70,7 @@ public partial class ViewClgDetails : System.Web.UI.Page
         if (e.NewPageIndex > -1)
         {
             FormView_show_details.PageIndex = e.NewPageIndex;
-            showClgDetailsShow();
+            showClgDetails();
             lbl_msg.Visible = false;
         }
     }
