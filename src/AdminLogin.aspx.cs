@@ -30,7 +30,7 @@ public partial class AdminLogin : System.Web.UI.Page
         catch (Exception ex)
         {
             lbl_msg.Visible = true;
-            lbl_msg.Text = ex.Message.ToString();
+            lbl_msg.Text = ex.Message;
             return;
         }
 

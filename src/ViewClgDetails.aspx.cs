@@ -60,7 +60,7 @@ public partial class ViewClgDetails : System.Web.UI.Page
         catch (Exception ex)
         {
             lbl_msg.Visible = true;
-            lbl_msg.Text = ex.Message.ToString();
+            lbl_msg.Text = ex.Message;
         }
       
     }
@@ -115,7 +115,7 @@ public partial class ViewClgDetails : System.Web.UI.Page
             catch (Exception e1)
             {
                 lbl_msg.Visible = true;
-                lbl_msg.Text = e1.Message.ToString();
+                lbl_msg.Text = e1.Message;
             }
             finally
             {
@@ -126,7 +126,7 @@ public partial class ViewClgDetails : System.Web.UI.Page
         else if (e.CommandName == "clgWebSite")
         {
             string webLink = HttpUtility.HtmlDecode(((LinkButton)FormView_show_details.FindControl("lnk_website")).Text);
-            Page.ClientScript.RegisterStartupScript(this.GetType(), "Open", "window.open('" + "//" + HttpUtility.JavaScriptStringEncode(webLink) + "')", true);
+            Page.ClientScript.RegisterStartupScript(this.GetType(), "Open", "window.open('//" + HttpUtility.JavaScriptStringEncode(webLink) + "')", true);
         }
     }
 
